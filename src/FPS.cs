@@ -30,6 +30,7 @@ public class FPS : MonoBehaviour
         float ms = deltaTime * 1000.0f;
         float fps = 1.0f / deltaTime;
         string text = string.Format("{0:0.0} ms ({1:0.} fps );  1.00 Android", ms, fps);
+        GUI.Label(rect, text, style);
     }
 
 
