@@ -95,12 +95,12 @@ public class JobTests : GameTest
         PlayerPrefs.SetInt("StarsCoins", 4);
         Play();
         Steer(false, () => GameOver.GameOverLose);
-        Run("frames 60");
+        Run("frames 120");
         Assert.Equal(1, PlayerPrefs.GetInt("GamesCounter"));
         Assert.Contains("[haptic] Failure", Output.ToString());
         Assert.Equal("0\npoints\n\nBest Score\n0", Text("UI_Score"));
         Assert.Equal("004", Text("UI_StarCoinsScore"));
-        Assert.True(Obj("UI_Restart").activeSelf && Obj("UI_Share").activeSelf);
+        Assert.True(Obj("UI_Restart").activeSelf && Obj("UI_Share").activeSelf && !Obj("UI_StarVideo").activeSelf);
         Assert.True(Obj("FuzeRed").transform.position.y > 8);
         Assert.Single(Output.ToString().Split('\n'), line => line == "[sound] GameOver");
     }
