@@ -19,54 +19,54 @@ public static class Scene
         GameObject camera = Make("MainCamera", new Vector3(0, -12, -10), "MainCamera");
         GameObject assetSpawn = Make("Assetspawn", new Vector3(0, 7, 0));
         GameObject world = Make("WorldCupScript", Vector3.zero);
-        Add<WorldCupEvent>(world).GoalTime = true;
-        Add<BallMouv>(WithSprite(Make("Ball", new Vector3(0, 6, 0)), "Ball")).Speed = 2;
+        world.AddComponent<WorldCupEvent>().GoalTime = true;
+        WithSprite(Make("Ball", new Vector3(0, 6, 0)), "Ball").AddComponent<BallMouv>().Speed = 2;
 
         // The four game ships wait far below their lanes; the lobby ships circle in the main menu.
         GameObject indicator = Prefab(WithSprite(Make("StarIndicator", Vector3.zero), "PlusOne"));
-        Add<Starindicator>(indicator);
+        indicator.AddComponent<Starindicator>();
         List<GameObject> ships = new List<GameObject>(), lobby = new List<GameObject>();
         for (int i = 0; i < 4; i++)
         {
             GameObject ship = WithSprite(Make("Fuze" + Colours[i], new Vector3(Lanes[i], -21.79f, -0.008673f), "Fuze"), null);
-            FuzeMouv mouv = Add<FuzeMouv>(ship);
+            FuzeMouv mouv = ship.AddComponent<FuzeMouv>();
             mouv.ShipPosition = i;
             mouv.MoveSpeed = 5;
             mouv.amount = 0.01f;
-            FuzeCollision collision = Add<FuzeCollision>(ship);
+            FuzeCollision collision = ship.AddComponent<FuzeCollision>();
             collision.RingName = "Ring" + Colours[i];
             collision.StarName = "Star" + Colours[i] + "(Clone)";
             collision.GameOver = camera;
             collision.StarIndicator = indicator;
             collision.Pop = Clip("Pop", 0.3f);
             collision.StarUp = Clip("StarUp", 0.5f);
-            Add<BoxCollider>(ship).size = new Vector3(0.8f, 0.8f, 1);
-            Add<AudioSource>(ship);
+            ship.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 1);
+            ship.AddComponent<AudioSource>();
             GameObject trail = WithSprite(Make("Trail" + Colours[i], ship.transform.position), "Trail");
             trail.transform.SetParent(ship.transform);
-            Add<ParticleManager>(ship).particle = trail;
+            ship.AddComponent<ParticleManager>().particle = trail;
             ships.Add(ship);
 
             GameObject lobbyShip = WithSprite(Make("Lobby" + Colours[i], new Vector3(Lanes[i], -12, 0)), null);
-            FuzeRotation rotation = Add<FuzeRotation>(lobbyShip);
+            FuzeRotation rotation = lobbyShip.AddComponent<FuzeRotation>();
             rotation.Rotspeed = 20;
             rotation.Delta = i * Mathf.PI / 2;
             lobby.Add(lobbyShip);
         }
 
         // The rings and star coins that fall in the ships' lanes, one of each per ship colour.
-        ObstaclesSpawn obstacles = Add<ObstaclesSpawn>(assetSpawn);
+        ObstaclesSpawn obstacles = assetSpawn.AddComponent<ObstaclesSpawn>();
         obstacles.enabled = false;
         obstacles.RingAsset = Exact(Colours.Select(c => Faller("Ring" + c, "Ring" + c, new Vector3(1.2f, 0.3f, 1))));
         obstacles.StarCoinAsset = Exact(Colours.Select(c => Faller("Star" + c, "Fuze", new Vector3(0.5f, 0.5f, 1))));
         obstacles.GlobalObstaclePos = Exact(Lanes);
         obstacles.SecondObstaclePos = Exact(new[] { -1.32f, 0f, 1.32f });
         obstacles.UI_Warp = Ui("UI_Warp", "Warp", false);
-        BGspawn decor = Add<BGspawn>(assetSpawn);
+        BGspawn decor = assetSpawn.AddComponent<BGspawn>();
         decor.DecorAsset = Exact(Enumerable.Range(0, 3).Select(i =>
         {
             GameObject asset = Prefab(WithSprite(Make("Decor" + i, new Vector3(0, 7, 1)), "Decor" + i));
-            Add<BGMovements>(asset).Speed = 3 + i;
+            asset.AddComponent<BGMovements>().Speed = 3 + i;
             return asset;
         }));
         decor.RandStart = Exact(new[] { 1f, 2f, 3f });
@@ -75,20 +75,20 @@ public static class Scene
         decor.Globalspeed = 0.6f;
 
         // The camera: main menu below, the game at y 0, the shop and settings to either side.
-        Add<Camera>(camera);
-        CameraMovement movement = Add<CameraMovement>(camera);
+        camera.AddComponent<Camera>();
+        CameraMovement movement = camera.AddComponent<CameraMovement>();
         movement.MainMenuPos = camera.transform.position;
         movement.Menu1Pos = new Vector3(0, 0, -10);
         movement.Menu2Pos = new Vector3(12, -12, -10);
         movement.SettingsPos = new Vector3(-12, -12, -10);
-        OrderManage order = Add<OrderManage>(camera);
+        OrderManage order = camera.AddComponent<OrderManage>();
         order.Ships = ships;
         order.ShipOrder = new List<int>();
-        Add<GameOverManager>(camera).Ships = ships;
-        UIManager ui = Add<UIManager>(camera);
-        Add<AudioSource>(camera).clip = Clip("GameOver", 1.5f);
-        Add<FPS>(camera);
-        Tutorial tutorial = Add<Tutorial>(camera);
+        camera.AddComponent<GameOverManager>().Ships = ships;
+        UIManager ui = camera.AddComponent<UIManager>();
+        camera.AddComponent<AudioSource>().clip = Clip("GameOver", 1.5f);
+        camera.AddComponent<FPS>();
+        Tutorial tutorial = camera.AddComponent<Tutorial>();
 
         ui.UI_Score = Label("UI_Score", "0", false);
         ui.UI_Restart = Ui("UI_Restart", "Restart");
@@ -107,11 +107,11 @@ public static class Scene
         ui.UI_HapticSettings = Ui("UI_HapticSettings", null);
         ui.UI_AudioSettings = Ui("UI_AudioSettings", null);
         ui.AdsManage = Make("AdsManager", Vector3.zero);
-        Add<AdsManager>(ui.AdsManage);
+        ui.AdsManage.AddComponent<AdsManager>();
 
-        SettingsManager settings = Add<SettingsManager>(ui.UI_HapticSettings);
+        SettingsManager settings = ui.UI_HapticSettings.AddComponent<SettingsManager>();
         settings.AudioManage = Make("AudioManager", Vector3.zero);
-        Add<AudioSource>(settings.AudioManage);
+        settings.AudioManage.AddComponent<AudioSource>();
         settings.UI_AudioSettings = ui.UI_AudioSettings;
         settings.UI_MusicSettings = Ui("UI_MusicSettings", null);
         settings.UI_MusicSettings.transform.SetParent(ui.UI_RightSettings.transform);
@@ -121,7 +121,7 @@ public static class Scene
 
         // The skin shop: 18 buttons in the selector panel; 10-13 unlock by best score, 14-17 are the
         // world-cup skins; skin 0 is owned.
-        CostumiserManager shop = Add<CostumiserManager>(Make("CostumiserManager", Vector3.zero));
+        CostumiserManager shop = Make("CostumiserManager", Vector3.zero).AddComponent<CostumiserManager>();
         int[] prices = { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 10, 20, 30, 50, 0, 0, 0, 0 };
         shop.ButtonList = Exact(prices.Select((price, i) =>
         {
@@ -143,14 +143,14 @@ public static class Scene
         shop.ButtonBackG = Exact(new[] { Art("ButtonLocked"), Art("ButtonOwned"), Art("ButtonWorldCup") });
         shop.ButtonSelected = Exact(new[] { Art("ButtonSelected") });
 
-        Add<AndSharing>(Make("AndSharing", Vector3.zero));
-        Add<FaceBookPage>(Make("FaceBookPage", Vector3.zero));
-        Add<LeaderBoard>(Make("LeaderBoard", Vector3.zero)).iOS_LeaderboardID = "BestScore";
+        Make("AndSharing", Vector3.zero).AddComponent<AndSharing>();
+        Make("FaceBookPage", Vector3.zero).AddComponent<FaceBookPage>();
+        Make("LeaderBoard", Vector3.zero).AddComponent<LeaderBoard>().iOS_LeaderboardID = "BestScore";
         GameObject title = Ui("UI_Title", "Title");
         ((RectTransform)title.transform).anchoredPosition = new Vector2(0, 800);
-        Add<UIMouv>(title);
-        Add<UIRotation>(Ui("UI_Orbit", "Orbit")).Rotspeed = 30;
-        Add<TestRing>(WithSprite(Make("TestRing", new Vector3(0, 20, 0)), "TestRing"));
+        title.AddComponent<UIMouv>();
+        Ui("UI_Orbit", "Orbit").AddComponent<UIRotation>().Rotspeed = 30;
+        WithSprite(Make("TestRing", new Vector3(0, 20, 0)), "TestRing").AddComponent<TestRing>();
     }
 
     static GameObject Make(string name, Vector3 position, string tag = "Untagged")
@@ -160,8 +160,6 @@ public static class Scene
         return g;
     }
 
-    static T Add<T>(GameObject g) where T : Component, new() => g.AddComponent<T>();
-
     static GameObject Prefab(GameObject g)
     {
         Engine.MakePrefab(g);
@@ -170,7 +168,7 @@ public static class Scene
 
     static GameObject WithSprite(GameObject g, string sprite)
     {
-        Add<SpriteRenderer>(g).sprite = sprite == null ? null : Art(sprite);
+        g.AddComponent<SpriteRenderer>().sprite = sprite == null ? null : Art(sprite);
         return g;
     }
 
@@ -178,8 +176,8 @@ public static class Scene
     static GameObject Faller(string name, string tag, Vector3 size)
     {
         GameObject g = Prefab(WithSprite(Make(name, Vector3.zero, tag), name));
-        Add<BoxCollider>(g).size = size;
-        Add<RingMouv>(g).Speed = 5;
+        g.AddComponent<BoxCollider>().size = size;
+        g.AddComponent<RingMouv>().Speed = 5;
         return g;
     }
 
@@ -187,7 +185,7 @@ public static class Scene
     {
         GameObject g = Make(name, Vector3.zero);
         g.AddComponent<RectTransform>();
-        Add<Image>(g).sprite = sprite == null ? null : Art(sprite);
+        g.AddComponent<Image>().sprite = sprite == null ? null : Art(sprite);
         g.SetActive(active);
         return g;
     }
@@ -196,7 +194,7 @@ public static class Scene
     {
         GameObject g = Make(name, Vector3.zero);
         g.AddComponent<RectTransform>();
-        Add<Text>(g).text = text;
+        g.AddComponent<Text>().text = text;
         g.SetActive(active);
         return g;
     }
