@@ -153,16 +153,8 @@ namespace UnityEngine
             touching = now;
         }
 
-        static void Enter(GameObject g, Collider other)
-        {
-            foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToList())
-            {
-                if (m.enabled && g.activeInHierarchy)
-                {
-                    Send(m, "OnTriggerEnter", other);
-                }
-            }
-        }
+        static void Enter(GameObject g, Collider other) =>
+            ForEach(new List<GameObject> { g }, m => m.enabled, m => Send(m, "OnTriggerEnter", other));
 
         static void Remove(GameObject g)
         {
