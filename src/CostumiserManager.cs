@@ -42,9 +42,9 @@ public class CostumiserManager : MonoBehaviour
         
         //then compare the list to the save file and correct any difference if the add some more ships
         
-        int Difference =  ButtonList.Capacity -BoughtFuze.Capacity;
+        int Difference =  ButtonList.Count -BoughtFuze.Count;
         // Pads with unowned entries so skins added after a save still line up with ButtonList.
-        if (BoughtFuze.Capacity!= ButtonList.Capacity)
+        if (BoughtFuze.Count!= ButtonList.Count)
         {
             for (int i = 0; i < Difference; i++)
             {
@@ -57,7 +57,7 @@ public class CostumiserManager : MonoBehaviour
         
         //A) apply the skins at start and correct the sprites of the bought undone signals
 
-        for (int i = 0; i < ButtonList.Capacity; i++)
+        for (int i = 0; i < ButtonList.Count; i++)
         {
             // Children 0 and 1 show for unowned skins and child 2 for owned ones. The purchase
             // methods flip the same three children.

@@ -119,10 +119,9 @@ public class ObstaclesSpawn : MonoBehaviour
 		{
 			int ShiftNumber = Random.Range (2, 8);
 
-			// Capacity is used rather than Count, so the range depends on the list's allocated
-			// size; the first and last positions are never drawn here.
-			int RandomTarget = Random.Range (1, GlobalObstaclePos.Capacity - 1); 
-			int RandomObstaclesAsset = Random.Range (1, GlobalObstaclePos.Capacity - 1);
+			// The first and last positions are never drawn here.
+			int RandomTarget = Random.Range (1, GlobalObstaclePos.Count - 1); 
+			int RandomObstaclesAsset = Random.Range (1, GlobalObstaclePos.Count - 1);
 			RandXPos = GlobalObstaclePos [RandomTarget]; 
 
 
@@ -131,7 +130,7 @@ public class ObstaclesSpawn : MonoBehaviour
 			// lane or asset than the ring.
 			if (StarCounter > ShiftNumber) 
 			{
-				int RandomNegativeTarget=Random.Range (1, GlobalObstaclePos.Capacity - 1);
+				int RandomNegativeTarget=Random.Range (1, GlobalObstaclePos.Count - 1);
 				if (RandomTarget == 1) 
 				{
 					RandomNegativeTarget = 2; 
@@ -142,7 +141,7 @@ public class ObstaclesSpawn : MonoBehaviour
 					RandomNegativeTarget = 1; 
 				}
 
-				int RandomNegativeAsset = Random.Range(1,GlobalObstaclePos.Capacity - 1);
+				int RandomNegativeAsset = Random.Range(1,GlobalObstaclePos.Count - 1);
 				if (RandomObstaclesAsset == 1) 
 				{
 					RandomNegativeAsset = 2; 
@@ -170,8 +169,8 @@ public class ObstaclesSpawn : MonoBehaviour
 		if (TimeLeft <0) 
 		{
 
-			int RandomTarget = Random.Range (0, SecondObstaclePos.Capacity); 
-			int RandomObstaclesAsset = Random.Range (1, RingAsset.Capacity);
+			int RandomTarget = Random.Range (0, SecondObstaclePos.Count); 
+			int RandomObstaclesAsset = Random.Range (1, RingAsset.Count);
 
 			RandXPos = SecondObstaclePos [RandomTarget]; 
 
@@ -179,11 +178,11 @@ public class ObstaclesSpawn : MonoBehaviour
 
 			if (StarCounter > ShiftNumber) 
 			{
-				int RandomNegativeTarget = Random.Range(0,SecondObstaclePos.Capacity);
+				int RandomNegativeTarget = Random.Range(0,SecondObstaclePos.Count);
 				// Each branch picks a coin lane that avoids the ring's lane.
 				if (RandomTarget == 0) 
 				{
-					RandomNegativeTarget = Random.Range(1,SecondObstaclePos.Capacity); 
+					RandomNegativeTarget = Random.Range(1,SecondObstaclePos.Count); 
 				} 
 				else if (RandomTarget == 1) 
 				{ 
@@ -198,13 +197,13 @@ public class ObstaclesSpawn : MonoBehaviour
 				}
 				else if (RandomTarget == 2) 
 				{
-					 RandomNegativeTarget = Random.Range(0,SecondObstaclePos.Capacity-1);
+					 RandomNegativeTarget = Random.Range(0,SecondObstaclePos.Count-1);
 				}
 
-				int RandomNegativeAsset = Random.Range(1,RingAsset.Capacity);
+				int RandomNegativeAsset = Random.Range(1,RingAsset.Count);
 				if (RandomObstaclesAsset == 1) 
 				{
-					RandomNegativeAsset = Random.Range(2,RingAsset.Capacity); 
+					RandomNegativeAsset = Random.Range(2,RingAsset.Count); 
 				} 
 				else if (RandomObstaclesAsset == 2)
 				{
@@ -220,7 +219,7 @@ public class ObstaclesSpawn : MonoBehaviour
 				}
 				else if(RandomObstaclesAsset == 3)
 				{
-					RandomNegativeAsset = Random.Range (1,RingAsset.Capacity-1);
+					RandomNegativeAsset = Random.Range (1,RingAsset.Count-1);
 				}
 				RandXPos = SecondObstaclePos [RandomNegativeTarget];
 				Instantiate (StarCoinAsset[RandomNegativeAsset],new Vector3 (RandXPos, transform.position.y, transform.position.z), transform.rotation);
@@ -238,8 +237,8 @@ public class ObstaclesSpawn : MonoBehaviour
 		TimeLeft -= Time.deltaTime;
 		if (TimeLeft <0) 
 		{
-			int RandomTarget = Random.Range (0, GlobalObstaclePos.Capacity); 
-			int RandomObstaclesAsset = Random.Range (0, RingAsset.Capacity);
+			int RandomTarget = Random.Range (0, GlobalObstaclePos.Count); 
+			int RandomObstaclesAsset = Random.Range (0, RingAsset.Count);
 			RandXPos = GlobalObstaclePos [RandomTarget]; 
 
 
@@ -248,7 +247,7 @@ public class ObstaclesSpawn : MonoBehaviour
 
 			if (StarCounter > ShiftNumber) 
 			{
-				int RandomNegativeTarget=Random.Range (0, GlobalObstaclePos.Capacity);
+				int RandomNegativeTarget=Random.Range (0, GlobalObstaclePos.Count);
 				// Random.Range with int bounds excludes the maximum, so Range(2,3) is always 2 and
 				// Range(0,1) is always 0.
 				if (RandomTarget == 0) 
@@ -270,7 +269,7 @@ public class ObstaclesSpawn : MonoBehaviour
 					RandomNegativeTarget = Random.Range (0,2); 
 				}
 
-				int RandomNegativeAsset = Random.Range(1,RingAsset.Capacity);
+				int RandomNegativeAsset = Random.Range(1,RingAsset.Count);
 				if (RandomObstaclesAsset == 0) 
 				{
 					RandomNegativeAsset = Random.Range(1,3); 

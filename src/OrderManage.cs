@@ -90,7 +90,7 @@ public class OrderManage : MonoBehaviour {
 
 		// The First flag stops the second check from undoing a swap just made in the same slot;
 		// for example a 2 becomes 3 and is then left alone.
-		for (int i = 0; i < ShipOrder.Capacity; i++) 
+		for (int i = 0; i < ShipOrder.Count; i++) 
 		{
 			bool First = true;
 			if (ShipOrder [i] == 2) {
@@ -115,7 +115,7 @@ public class OrderManage : MonoBehaviour {
 			// right half swaps 3 and 4.
 			if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x < 0) 
 			{
-			for (int i = 0; i < ShipOrder.Capacity; i++) 
+			for (int i = 0; i < ShipOrder.Count; i++) 
 			{
 				bool First = true;
 				if (ShipOrder [i] == 2) {
@@ -134,7 +134,7 @@ public class OrderManage : MonoBehaviour {
 
 			if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x > 0) 
 			{
-				for (int i = 0; i < ShipOrder.Capacity; i++) 
+				for (int i = 0; i < ShipOrder.Count; i++) 
 				{
 					bool First = true;
 					if (ShipOrder [i] == 3) {
@@ -159,7 +159,7 @@ public class OrderManage : MonoBehaviour {
 				// each adjacent pair.
 				if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x < -0.66189f ) 
 				{
-					for (int i = 0; i < ShipOrder.Capacity; i++) 
+					for (int i = 0; i < ShipOrder.Count; i++) 
 					{
 						bool First = true;
 						if (ShipOrder [i] == 1) {
@@ -176,7 +176,7 @@ public class OrderManage : MonoBehaviour {
 				
 					if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x < 0.62814f) {
 						if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x > -0.66189f) {
-						for (int i = 0; i < ShipOrder.Capacity; i++) {
+						for (int i = 0; i < ShipOrder.Count; i++) {
 								bool First = true;
 								if (ShipOrder [i] == 2) {
 									ShipOrder [i] = 3;
@@ -194,7 +194,7 @@ public class OrderManage : MonoBehaviour {
 
 					if (Camera.main.ScreenToWorldPoint (Input.mousePosition).x > 0.62814f) {
 
-						for (int i = 0; i < ShipOrder.Capacity; i++) {
+						for (int i = 0; i < ShipOrder.Count; i++) {
 							bool First = true;
 							if (ShipOrder [i] == 3) {
 								ShipOrder [i] = 4;

@@ -12,6 +12,7 @@ public class JobTests : GameTest
     {
         PlayerPrefs.SetInt("SelectedShip", 2);
         Load();
+        Obj("CostumiserManager").GetComponent<CostumiserManager>().ButtonList.Capacity = 32;
         Run("frames 1", "show");
         Assert.Equal(60, Application.targetFrameRate);
         Assert.Contains("LobbyMagenta [Untagged] (-1.", Output.ToString());
@@ -41,6 +42,7 @@ public class JobTests : GameTest
     [Fact]
     public void PlayRaisesTheShipsAndDropsRingsAndDecor()
     {
+        Obstacles.GlobalObstaclePos.Capacity = 8;
         Play();
         Assert.Equal(-2.867f, Obj("FuzeRed").transform.position.y, 1);
         Assert.True(Obj("FuzeGreen").activeSelf && !Obj("FuzeMagenta").activeSelf && !Obj("FuzeYellow").activeSelf);
@@ -58,6 +60,7 @@ public class JobTests : GameTest
     [Fact]
     public void TapSwapsTheMiddleShips()
     {
+        Order.ShipOrder.Capacity = 8;
         Play();
         Run("frames 30");
         Assert.Equal(new[] { 1, 3, 2, 4 }, Order.ShipOrder);
