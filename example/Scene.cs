@@ -81,6 +81,8 @@ public static class Scene
         movement.Menu1Pos = new Vector3(0, 0, -10);
         movement.Menu2Pos = new Vector3(12, -12, -10);
         movement.SettingsPos = new Vector3(-12, -12, -10);
+        // The tutorial's script updates before the one that starts the ships and spawning.
+        Tutorial tutorial = camera.AddComponent<Tutorial>();
         OrderManage order = camera.AddComponent<OrderManage>();
         order.Ships = ships;
         order.ShipOrder = new List<int>();
@@ -88,7 +90,6 @@ public static class Scene
         UIManager ui = camera.AddComponent<UIManager>();
         camera.AddComponent<AudioSource>().clip = Clip("GameOver", 1.5f);
         camera.AddComponent<FPS>();
-        Tutorial tutorial = camera.AddComponent<Tutorial>();
 
         ui.UI_Score = Label("UI_Score", "0", false);
         ui.UI_Restart = Ui("UI_Restart", "Restart");

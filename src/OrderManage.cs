@@ -213,13 +213,15 @@ public class OrderManage : MonoBehaviour {
 
 	public void FuzeActivation()
 	{
-		// Ships 1 and 2 and spawning start once the camera has risen to y -0.1.
+		// Ships 1 and 2 and spawning start once the camera has risen to y -0.1. Spawning is switched
+		// on only as the ships come up, so a tutorial can hold it off.
 		if (Camera.main.transform.position.y >= -0.1f) 
 		if (GameOverIsActive == false) {
+			if (Ships [1].activeSelf == false)
+				AssetSpawn.GetComponent<ObstaclesSpawn> ().enabled = true; 
 			Ships [1].SetActive (true);
 			Ships [2].SetActive (true);
 			Camera.main.GetComponent<UIManager>().UI_Score.SetActive (true); 
-			AssetSpawn.GetComponent<ObstaclesSpawn> ().enabled = true; 
 		}
 		// Visible ships grow with the phase: two below 10, three from 10, all four from 30.
 		if (Score < 10) 

@@ -172,7 +172,7 @@ public class JobTests : GameTest
         Assert.True(Obstacles.enabled);
         Order.Score = 10;
         Run("frames 130");
-        Assert.True(Obj("UI_SecondTutorialline").activeSelf);
+        Assert.True(Obj("UI_SecondTutorialline").activeSelf && !Obstacles.enabled);
         Assert.Equal("Right   left \n\n Tap To   Switch", Text("UI_TutorialText"));
         Run("tap 540 1000", "frames 1");
         Assert.False(Obj("UI_SecondTutorialline").activeSelf || Obj("UI_TutorialText").activeSelf);
