@@ -35,6 +35,7 @@ public class AndSharing : MonoBehaviour
         // temp cache.
         string filePath = Path.Combine(Application.temporaryCachePath, "shared img.png");
         File.WriteAllBytes(filePath, ss.EncodeToPNG());
+        Destroy(ss);
 
         new NativeShare().AddFile(filePath)
             .SetSubject("Subject goes here").SetText("Hello world!")

@@ -36,7 +36,7 @@ public class FuzeCollision : MonoBehaviour
             }
 
         }
-        else if (Col.gameObject.tag != RingName && Col.gameObject.tag != "Fuze")
+        else if (Col.gameObject.tag != RingName && Col.gameObject.tag != "Fuze" && GameOver.GetComponent<GameOverManager>().GameOverLose == false)
         {
             GameOver.GetComponent<GameOverManager>().GameOverLose = true;
             PlayerPrefs.SetInt("GamesCounter", PlayerPrefs.GetInt("GamesCounter") + 1);

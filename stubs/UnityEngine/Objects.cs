@@ -23,8 +23,18 @@ namespace UnityEngine
             return clone;
         }
 
-        /// <summary>Removes the object at the end of the frame.</summary>
-        public static void Destroy(GameObject obj) => Engine.doomed.Add(obj);
+        /// <summary>Removes a scene object at the end of the frame; other objects (textures) at once.</summary>
+        public static void Destroy(Object obj)
+        {
+            if (obj is GameObject g)
+            {
+                Engine.doomed.Add(g);
+            }
+            else
+            {
+                obj.destroyed = true;
+            }
+        }
     }
 
     public class GameObject : Object
