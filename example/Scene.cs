@@ -57,21 +57,21 @@ public static class Scene
         // The rings and star coins that fall in the ships' lanes, one of each per ship colour.
         ObstaclesSpawn obstacles = assetSpawn.AddComponent<ObstaclesSpawn>();
         obstacles.enabled = false;
-        obstacles.RingAsset = Exact(Colours.Select(c => Faller("Ring" + c, "Ring" + c, new Vector3(1.2f, 0.3f, 1))));
-        obstacles.StarCoinAsset = Exact(Colours.Select(c => Faller("Star" + c, "Fuze", new Vector3(0.5f, 0.5f, 1))));
-        obstacles.GlobalObstaclePos = Exact(Lanes);
-        obstacles.SecondObstaclePos = Exact(new[] { -1.32f, 0f, 1.32f });
+        obstacles.RingAsset = Colours.Select(c => Faller("Ring" + c, "Ring" + c, new Vector3(1.2f, 0.3f, 1))).ToList();
+        obstacles.StarCoinAsset = Colours.Select(c => Faller("Star" + c, "Fuze", new Vector3(0.5f, 0.5f, 1))).ToList();
+        obstacles.GlobalObstaclePos = Lanes.ToList();
+        obstacles.SecondObstaclePos = new[] { -1.32f, 0f, 1.32f }.ToList();
         obstacles.UI_Warp = Ui("UI_Warp", "Warp", false);
         BGspawn decor = assetSpawn.AddComponent<BGspawn>();
-        decor.DecorAsset = Exact(Enumerable.Range(0, 3).Select(i =>
+        decor.DecorAsset = Enumerable.Range(0, 3).Select(i =>
         {
             GameObject asset = Prefab(WithSprite(Make("Decor" + i, new Vector3(0, 7, 1)), "Decor" + i));
             asset.AddComponent<BGMovements>().Speed = 3 + i;
             return asset;
-        }));
-        decor.RandStart = Exact(new[] { 1f, 2f, 3f });
-        decor.RandEnd = Exact(new[] { 2f, 4f, 6f });
-        decor.TimeLeft = Exact(new[] { 1f, 2f, 3f });
+        }).ToList();
+        decor.RandStart = new[] { 1f, 2f, 3f }.ToList();
+        decor.RandEnd = new[] { 2f, 4f, 6f }.ToList();
+        decor.TimeLeft = new[] { 1f, 2f, 3f }.ToList();
         decor.Globalspeed = 0.6f;
 
         // The camera: main menu below, the game at y 0, the shop and settings to either side.
@@ -124,7 +124,7 @@ public static class Scene
         // world-cup skins; skin 0 is owned.
         CostumiserManager shop = Make("CostumiserManager", Vector3.zero).AddComponent<CostumiserManager>();
         int[] prices = { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 10, 20, 30, 50, 0, 0, 0, 0 };
-        shop.ButtonList = Exact(prices.Select((price, i) =>
+        shop.ButtonList = prices.Select((price, i) =>
         {
             GameObject button = Ui("Skin" + i, null);
             button.transform.SetParent(ui.UI_SelectorPanel.transform);
@@ -132,17 +132,17 @@ public static class Scene
             Ui("Skin" + i + "Lock", "Lock").transform.SetParent(button.transform);
             Ui("Skin" + i + "Owned", "Owned").transform.SetParent(button.transform);
             return button;
-        }));
-        shop.FuzePrice = Exact(prices);
-        shop.BoughtFuze = Exact(prices.Select((_, i) => i == 0));
+        }).ToList();
+        shop.FuzePrice = prices.ToList();
+        shop.BoughtFuze = prices.Select((_, i) => i == 0).ToList();
         shop.FuzeGame = ships;
         shop.FuzeMain = lobby;
-        shop.FuzeSpriteMagenta = Exact(prices.Select((_, i) => Art("Magenta" + i)));
-        shop.FuzeSpriteRed = Exact(prices.Select((_, i) => Art("Red" + i)));
-        shop.FuzeSpriteGreen = Exact(prices.Select((_, i) => Art("Green" + i)));
-        shop.FuzeSpriteYellow = Exact(prices.Select((_, i) => Art("Yellow" + i)));
-        shop.ButtonBackG = Exact(new[] { Art("ButtonLocked"), Art("ButtonOwned"), Art("ButtonWorldCup") });
-        shop.ButtonSelected = Exact(new[] { Art("ButtonSelected") });
+        shop.FuzeSpriteMagenta = prices.Select((_, i) => Art("Magenta" + i)).ToList();
+        shop.FuzeSpriteRed = prices.Select((_, i) => Art("Red" + i)).ToList();
+        shop.FuzeSpriteGreen = prices.Select((_, i) => Art("Green" + i)).ToList();
+        shop.FuzeSpriteYellow = prices.Select((_, i) => Art("Yellow" + i)).ToList();
+        shop.ButtonBackG = new[] { Art("ButtonLocked"), Art("ButtonOwned"), Art("ButtonWorldCup") }.ToList();
+        shop.ButtonSelected = new[] { Art("ButtonSelected") }.ToList();
 
         Make("AndSharing", Vector3.zero).AddComponent<AndSharing>();
         Make("FaceBookPage", Vector3.zero).AddComponent<FaceBookPage>();
@@ -203,12 +203,4 @@ public static class Scene
     static Sprite Art(string name) => new Sprite { name = name };
 
     static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
-
-    /// <summary>As the engine's loader builds a list: its capacity is its count.</summary>
-    static List<T> Exact<T>(IEnumerable<T> items)
-    {
-        List<T> list = items.ToList();
-        list.Capacity = list.Count;
-        return list;
-    }
 }
