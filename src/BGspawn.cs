@@ -68,7 +68,7 @@ public class BGspawn : MonoBehaviour
                 {
                     Timer -= Time.deltaTime;
                     Globalspeed = 2.0f;
-                    SpeedTimer = 6f; ;
+                    SpeedTimer = 6f;
                 }
                 if (Timer <= 0f)
                 {
@@ -82,7 +82,7 @@ public class BGspawn : MonoBehaviour
                 {
                     Timer2 -= Time.deltaTime;
                     Globalspeed = 2.0f;
-                    SpeedTimer = 6f; ;
+                    SpeedTimer = 6f;
                 }
                 if (Timer2 <= 0f)
                 {
