@@ -98,28 +98,28 @@ public class BGspawn : MonoBehaviour
         }
     }
 
-   public void DecorSpawnMethod(int DecorCount)
+   public void DecorSpawnMethod(int DecorIndex)
     {
         // DecorAsset, TimeLeft, RandStart and RandEnd all need at least three entries, one for
         // each slot 0–2.
-        TimeLeft[DecorCount] -= Time.deltaTime;
-        if (TimeLeft[DecorCount] < 0f)
+        TimeLeft[DecorIndex] -= Time.deltaTime;
+        if (TimeLeft[DecorIndex] < 0f)
         {
             RandDeltaXPos = Random.Range(-3.8f, 3.8f);
             // Each copy spawns at the prefab's own position, shifted sideways by up to ±3.8.
-            Instantiate(DecorAsset[DecorCount], new Vector3(DecorAsset[DecorCount].transform.position.x + RandDeltaXPos,
-                DecorAsset[DecorCount].transform.position.y, DecorAsset[DecorCount].transform.position.z),
-                DecorAsset[DecorCount].transform.rotation);
+            Instantiate(DecorAsset[DecorIndex], new Vector3(DecorAsset[DecorIndex].transform.position.x + RandDeltaXPos,
+                DecorAsset[DecorIndex].transform.position.y, DecorAsset[DecorIndex].transform.position.z),
+                DecorAsset[DecorIndex].transform.rotation);
             
             if(Globalspeed >= 2f)
             {
                 // During the 2.0 burst the upper bound drops by 0.1 s, so decor spawns a little
                 // more often.
-                TimeLeft[DecorCount] = Random.Range(RandStart[DecorCount], RandEnd[DecorCount]-0.1f);
+                TimeLeft[DecorIndex] = Random.Range(RandStart[DecorIndex], RandEnd[DecorIndex]-0.1f);
             }
             else 
             {
-                TimeLeft[DecorCount] = Random.Range(RandStart[DecorCount], RandEnd[DecorCount]);
+                TimeLeft[DecorIndex] = Random.Range(RandStart[DecorIndex], RandEnd[DecorIndex]);
             }
         }
         
