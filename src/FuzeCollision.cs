@@ -12,7 +12,6 @@ public class FuzeCollision : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameOver.GetComponent<GameOverManager>();
     }
 
     // Update is called once per frame
