@@ -23,16 +23,12 @@ namespace UnityEngine
             return clone;
         }
 
-        /// <summary>Removes a scene object at the end of the frame; other objects (textures) at once.</summary>
+        /// <summary>Removes a scene object at the end of the frame; other objects (textures) hold nothing to free.</summary>
         public static void Destroy(Object obj)
         {
             if (obj is GameObject g)
             {
                 Engine.doomed.Add(g);
-            }
-            else
-            {
-                obj.destroyed = true;
             }
         }
     }
